@@ -1,0 +1,37 @@
+using System;
+using System.Data;
+using System.Data.SqlClient;
+using BusMapProject.BUS.DataTransferObject;
+
+namespace BusMapProject.BUS.DataAccess
+{
+    public class BusStopDA
+    {
+        private static string strConn = "Data Source=dbserver.example\\SQLEXPRESS;Initial Catalog=BUS_demo;Integrated Security=True";
+        #region _____________METHOD______________
+        public static DataTable LoadBusStopDA(ref string strMessageLog)
+        {
+            DataTable dtb = new DataTable();
+            SqlConnection conn = new SqlConnection(strConn);
+            SqlCommand cmd = new SqlCommand("SP_VIEWLISTBUSSTOP");
+            cmd.Connection = conn;
+            cmd.CommandType = CommandType.StoredProcedure;
+
+            SqlDataAdapter da = new SqlDataAdapter(cmd);
+
+            try
+            {
+                da.Fill(dtb);
+            }
+            catch (Exception ex)
+            {
+                strMessageLog = ex.Message;
+                return null;
+            }
+            return dtb;
+            
+        }
+        #endregion
+    }
+
+}
