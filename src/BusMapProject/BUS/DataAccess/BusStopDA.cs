@@ -7,7 +7,7 @@ namespace BusMapProject.BUS.DataAccess
 {
     public class BusStopDA
     {
-        private static string strConn = "Data Source=dbserver.example\\SQLEXPRESS;Initial Catalog=BUS_demo;Integrated Security=True";
+        private static string strConn = System.Configuration.ConfigurationManager.ConnectionStrings["BUS_demo"].ConnectionString;
         #region _____________METHOD______________
         public static DataTable LoadBusStopDA(ref string strMessageLog)
         {
