@@ -1,6 +1,6 @@
 #!/bin/bash
-# Builds the site and serves it on this machine: fastcgi-mono-server4 for src/ behind nginx on
-# 127.0.0.1:8080. Stops what it started, by process id, when it ends.
+# Builds the site and serves it on this machine: the SQL Server stand-in (stubs/SqlServer) with
+# src/App_Data/BUS_demo.sql, fastcgi-mono-server4 for src/ behind nginx on 127.0.0.1:8080. Stops what it started, by process id, when it ends.
 #   ./site.sh start   serves http://127.0.0.1:8080/PCWebPackage/DefaultU.aspx until Ctrl-C
 #   ./site.sh test    serves it, runs the tests, then stops
 set -e
@@ -13,6 +13,11 @@ trap stop EXIT
 trap 'exit 130' INT TERM
 
 dotnet build src/BusMapProject.csproj
+dotnet build stubs/SqlServer/SqlServer.csproj
+
+dotnet stubs/SqlServer/bin/SqlServer.dll src/App_Data/BUS_demo.sql &
+pids+=($!)
+for i in $(seq 30); do (: > /dev/tcp/127.0.0.1/1433) 2>/dev/null && break; sleep 1; done
 
 fastcgi-mono-server4 /applications=/:"$root/src/" /socket=tcp:127.0.0.1:9000 > "$run/fastcgi.log" 2>&1 &
 pids+=($!)
