@@ -39,6 +39,7 @@ namespace BusMapProject.Tests
             Assert.Contains("PageMethods.GetDistanceAndTimeTravel('1','2',distance,time,OnSuccess, OnError);", strPage);
             Assert.DoesNotContain("GetDistanceAndTimeTravel('1','5'", strPage); // within the radius, on different routes
             Assert.DoesNotContain("GetDistanceAndTimeTravel('1','3'", strPage); // on one route, beyond the radius
+            Assert.DoesNotContain("GetDistanceAndTimeTravel('1','1'", strPage); // a stop with itself
         }
 
         [Fact]
