@@ -1,6 +1,7 @@
 #!/bin/bash
 # Builds the site and serves it on this machine: the SQL Server stand-in (stubs/SqlServer) with
-# src/App_Data/BUS_demo.sql, fastcgi-mono-server4 for src/ behind nginx on 127.0.0.1:8080. Stops what it started, by process id, when it ends.
+# src/App_Data/BUS_demo.sql, fastcgi-mono-server4 for src/ behind nginx on 127.0.0.1:8080.
+# Stops what it started, by process id, when it ends.
 #   ./site.sh start   serves http://127.0.0.1:8080/PCWebPackage/DefaultU.aspx until Ctrl-C
 #   ./site.sh test    serves it, runs the tests, then stops
 set -e
