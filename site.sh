@@ -20,7 +20,9 @@ dotnet stubs/SqlServer/bin/SqlServer.dll src/App_Data/BUS_demo.sql &
 pids+=($!)
 for i in $(seq 30); do (: > /dev/tcp/127.0.0.1/1433) 2>/dev/null && break; sleep 1; done
 
-fastcgi-mono-server4 /applications=/:"$root/src/" /socket=tcp:127.0.0.1:9000 > "$run/fastcgi.log" 2>&1 &
+# The tests serve the site under a culture that writes a decimal comma, as a server in Viet Nam would.
+culture=(); [ "$1" = test ] && culture=(env LC_ALL=vi_VN.UTF-8)
+"${culture[@]}" fastcgi-mono-server4 /applications=/:"$root/src/" /socket=tcp:127.0.0.1:9000 > "$run/fastcgi.log" 2>&1 &
 pids+=($!)
 cat > "$run/nginx.conf" <<CONF
 daemon off;

@@ -1,5 +1,6 @@
 using System;
 using System.Text;
+using System.Globalization;
 using System.Data;
 using System.Collections;
 using System.Web;
@@ -76,14 +77,15 @@ namespace BusMapProject.BUS.GUI.PCWebPackage
                 DataTable dtbBusStops = BusStopBL.LoadBusStopBL(ref strBusStopMessageLog);
                 if (dtbBusStops == null)
                 {
+                    ClientScript.RegisterClientScriptBlock(GetType(), "script", "<script language=javascript>alert('" + HttpUtility.JavaScriptStringEncode(strBusStopMessageLog) + "');</script>");
                     return;
                 }
                 ArrayList arrVirtualRoute = new ArrayList();
 
                 foreach (DataRow r in dtbBusStops.Rows)
                 {
-                    UpdateMapDTOObject.BusStopCoorX = Convert.ToDouble(r[2]).ToString("r");
-                    UpdateMapDTOObject.BusStopCoorY = Convert.ToDouble(r[3]).ToString("r");
+                    UpdateMapDTOObject.BusStopCoorX = Convert.ToDouble(r[2]).ToString("r", CultureInfo.InvariantCulture);
+                    UpdateMapDTOObject.BusStopCoorY = Convert.ToDouble(r[3]).ToString("r", CultureInfo.InvariantCulture);
 
                     //The virtual route radius is 500 meters
                     UpdateMapDTOObject.Radius = "0.005";
@@ -98,7 +100,7 @@ namespace BusMapProject.BUS.GUI.PCWebPackage
                         count = UpdateMapBL.CheckBusStopInLineBL(ref strUpdateMapMessageLog, r[0].ToString(), rCircle[0].ToString());
                         if (count == 1)
                         {
-                            arrVirtualRoute.Add(new cVirtualRoute(r[0].ToString(), rCircle[0].ToString(), Convert.ToDouble(r[2]).ToString("r"), Convert.ToDouble(r[3]).ToString("r"), Convert.ToDouble(rCircle[2]).ToString("r"), Convert.ToDouble(rCircle[3]).ToString("r")));
+                            arrVirtualRoute.Add(new cVirtualRoute(r[0].ToString(), rCircle[0].ToString(), Convert.ToDouble(r[2]).ToString("r", CultureInfo.InvariantCulture), Convert.ToDouble(r[3]).ToString("r", CultureInfo.InvariantCulture), Convert.ToDouble(rCircle[2]).ToString("r", CultureInfo.InvariantCulture), Convert.ToDouble(rCircle[3]).ToString("r", CultureInfo.InvariantCulture)));
                         }
                     }                    
                 }
@@ -187,7 +189,7 @@ namespace BusMapProject.BUS.GUI.PCWebPackage
                                 var distance = response.routes[0].legs[0].distance.value/1000;
                                 var time = response.routes[0].legs[0].duration.value/60;
 alert('a');
-                                PageMethods.GetDistanceAndTimeTravel('" + arr.BusStop_Begin + @"','" + arr.BusStop_End + @"',distance,time,OnSuccess, OnError);
+                                PageMethods.GetDistanceAndTimeTravel('" + arr.BusStop_Begin + @"','" + arr.BusStop_End + @"',String(distance),String(time),OnSuccess, OnError);
                             }
                         });
                 ");
@@ -285,7 +287,7 @@ alert('a');
                 int i = 0;
                 foreach (DataRow r in dtbBusStop.Rows)
                 {
-                    strScript.Append("_BusCoorX["+i+"]='" + r[2].ToString() + "';_BusCoorY[" + i +"]='" + r[3].ToString() + "';");
+                    strScript.Append("_BusCoorX["+i+"]='" + Convert.ToString(r[2], CultureInfo.InvariantCulture) + "';_BusCoorY[" + i +"]='" + Convert.ToString(r[3], CultureInfo.InvariantCulture) + "';");
                     i++;
                 }
                 strScript.Append(@"_BusCoorIndex=" + i + @"
