@@ -31,8 +31,8 @@ AS
 GO
 CREATE PROCEDURE SP_CHECKBUSSTOPINLINE @BusStopID_Begin INT, @BusStopID_End INT
 AS
-    SELECT COUNT(*) FROM BusRouteStop b JOIN BusRouteStop e ON b.BusRouteID = e.BusRouteID
-    WHERE b.BusStopID = @BusStopID_Begin AND e.BusStopID = @BusStopID_End AND b.BusStopID <> e.BusStopID
+    SELECT CASE WHEN EXISTS (SELECT * FROM BusRouteStop b JOIN BusRouteStop e ON b.BusRouteID = e.BusRouteID
+    WHERE b.BusStopID = @BusStopID_Begin AND e.BusStopID = @BusStopID_End AND b.BusStopID <> e.BusStopID) THEN 1 ELSE 0 END
 GO
 CREATE PROCEDURE SP_CREATEWALKINGROUTE @BusStopID_Begin INT, @BusStopID_End INT, @Distance FLOAT, @TimeTravel FLOAT
 AS

@@ -25,7 +25,7 @@ namespace BusMapProject.BUS.BusinessLogic
         /// <param name="strMessageLog">The error message when the check fails.</param>
         /// <param name="strBusStopID_Begin">The bus stop ID begin.</param>
         /// <param name="strBusStopID_End">The bus stop ID end.</param>
-        /// <returns> The number of bus routes that the two bus stops share, -1 on error </returns>
+        /// <returns> 1 when the two bus stops share a bus route, 0 when not, -1 on error </returns>
         public static int CheckBusStopInLineBL(ref string strMessageLog, string strBusStopID_Begin, string strBusStopID_End)
         {
             return UpdateMapDA.CheckBusStopInLineDA(ref strMessageLog, strBusStopID_Begin, strBusStopID_End);
